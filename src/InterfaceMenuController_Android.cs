@@ -1,0 +1,3 @@
+// The menu of the Android interface: the same menu as the PC one.
+public class InterfaceMenuController_Android : InterfaceMenuController {
+}
