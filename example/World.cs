@@ -100,7 +100,7 @@ public class World {
 		_other.GetComponent<AnimationSynchronizer_02>().StartReceiving();
 	}
 
-	// An avatar, as the server's players have it.
+	// An avatar: its animation, its moves and its synchroniser.
 	private static GameObject Avatar(string name) {
 		GameObject _avatar = new GameObject(name);
 		_avatar.AddComponent<Animation>();
