@@ -17,7 +17,7 @@ public class World {
 	private int next_user_id = 2;
 
 	public static void Main(string[] args) {
-		World _world = new World(args.Length > 0 ? args[0] : "");
+		World _world = new World(args.Length > 0 ? args[0] : "", args.Skip(1).ToArray());
 		Console.Write(_world.Screen());
 		string _line;
 		while (!_world.quit && (_line = Console.ReadLine()) != null) {
@@ -25,8 +25,9 @@ public class World {
 		}
 	}
 
-	// Build the scene of the level, logged in as me in room 1, then run Awake and Start.
-	public World(string levelCode) {
+	// Build the scene of the level, logged in as me in room 1, with every menu switch on but those named,
+	// then run Awake and Start.
+	public World(string levelCode, params string[] switches_off) {
 		foreach (GameObject _go in UnityEngine.Object.FindObjectsOfType<GameObject>(true).Where(go => go != ui)) {
 			UnityEngine.Object.Destroy(_go);
 		}
@@ -42,7 +43,7 @@ public class World {
 		_global.Panel_interface_Android = Child("Panel_Android", ui);
 		InterfaceMenuController _menu = _global.contr_PC = _global.Panel_interface_PC_WebGL.AddComponent<InterfaceMenuController>();
 		foreach (FieldInfo _switch in typeof(InterfaceMenuController).GetFields().Where(f => f.Name.EndsWith("_actif"))) {
-			_switch.SetValue(_menu, true);
+			_switch.SetValue(_menu, !switches_off.Contains(_switch.Name));
 		}
 		_menu.Panel_MenuMain = Child("Panel_MenuMain", _global.Panel_interface_PC_WebGL);
 		_menu.Button_Template_MenuMain = Template(_menu, _menu.Panel_MenuMain);

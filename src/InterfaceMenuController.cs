@@ -607,7 +607,7 @@ public class InterfaceMenuController : MonoBehaviour
 		Button_menu _bt_menu=Menu_main.get_button(Menu_Main_bt_Player_Anims);
 		if (StaticSwitches.LinkedToRobot) {
 			// Change form player anims -> robot anims
-			_bt_menu.SetText(Menu_Main_bt_Robot_Anims);
+			if(_bt_menu!=null) _bt_menu.SetText(Menu_Main_bt_Robot_Anims);
 			Menu_anims.get_button(Menu_Anims_bt_Jump).SetActif(true);
 			Menu_anims.get_button(Menu_Anims_bt_Wave).SetActif(true);
 			Display_Menu(List_bt_menu.type_Menu_anims);
@@ -615,7 +615,7 @@ public class InterfaceMenuController : MonoBehaviour
 		} 
 		else {
 			// Change form robot anims -> player anims.
-			_bt_menu.SetText(Menu_Main_bt_Player_Anims);
+			if(_bt_menu!=null) _bt_menu.SetText(Menu_Main_bt_Player_Anims);
 			Menu_anims.get_button(Menu_Anims_bt_Jump).SetActif(false);
 			Menu_anims.get_button(Menu_Anims_bt_Wave).SetActif(false);
 			Display_Menu(List_bt_menu.type_Menu_anims);

@@ -73,6 +73,9 @@ public class JobsTests {
 		Assert.Contains("| Player Anims | Robot On |", s);
 		Assert.Contains("[Panel_MenuAnims] Player Anims | Cercle | Connect | Dance 1 | Dance 2 | Dance 3 | Double Flip | Lotus | Sleep | Transat | Turn\n", s);
 		Assert.DoesNotContain("Robot(Clone)", s);
+		w = new World("111111", "Menu_Anims_actif");
+		Assert.Contains("| Robot Off |", Play(w, "click Robot On"));
+		Assert.DoesNotContain("Robot(Clone)", Play(w, "click Robot Off"));
 	}
 
 	[Fact]
