@@ -366,10 +366,10 @@ public class InterfaceMenuController : MonoBehaviour
 		case List_bt_menu.type_Menu_centralize:
 			_menu=Menu_centralize;
 			_button_template=Button_Template_MenuCentralize;
-			int iii=Menu_centralize.Count;
+			int _nb_players=Menu_centralize.Count;
 			RectTransform _rt=panel_centralize_list.GetComponent<RectTransform>();
-			if(iii>15){
-				panel_centralize_list.GetComponent<RectTransform> ().sizeDelta = new Vector2(_rt.sizeDelta.x, 30 * iii);
+			if(_nb_players>15){
+				panel_centralize_list.GetComponent<RectTransform> ().sizeDelta = new Vector2(_rt.sizeDelta.x, 30 * _nb_players);
 			}
 			break;
 			
