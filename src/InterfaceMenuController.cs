@@ -420,7 +420,7 @@ public class InterfaceMenuController : MonoBehaviour
 	// Set Active and set the text.
 	private void Add_button_to_menu(int type_menu, GameObject Button_Template, Button_menu button){
 		// Instantiate a button
-		GameObject _bt =Instantiate(Button_Template) as GameObject;
+		GameObject _bt =Instantiate(Button_Template);
 		_bt.SetActive(true);
 		_bt.tag="Bouton_menu";
 		
