@@ -54,7 +54,7 @@ public class GlobalInterfaceController : MonoBehaviour {
 		}
 		else
 		{
- 			contr_Android.MAJ_bt_seat("Robot seat",false );
+ 			contr_Android.MAJ_bt_seat(InterfaceMenuController.Menu_Main_bt_Robot_seat,false );
 		}
 	}
 	
@@ -66,7 +66,7 @@ public class GlobalInterfaceController : MonoBehaviour {
 		}
 		else
 		{
-			contr_Android.MAJ_bt_seat("Shuttle seat",false );
+			contr_Android.MAJ_bt_seat(InterfaceMenuController.Menu_Main_bt_Shuttle_seat,false );
 		}
 	}
 	
@@ -75,12 +75,12 @@ public class GlobalInterfaceController : MonoBehaviour {
 		if (Interface_PC_WebGL)
 		{
 			contr_PC.setVesselScript(script);
-			contr_PC.MAJ_bt_seat("GreatShuttle seat",false );
+			contr_PC.MAJ_bt_seat(InterfaceMenuController.Menu_Main_bt_Great_Shuttle_seat,false );
 		}
 		else
 		{
 			contr_Android.setVesselScript(script);
-			contr_Android.MAJ_bt_seat("GreatShuttle seat",false );
+			contr_Android.MAJ_bt_seat(InterfaceMenuController.Menu_Main_bt_Great_Shuttle_seat,false );
 		}
 	}
 	
