@@ -369,7 +369,7 @@ public class InterfaceMenuController : MonoBehaviour
 			int _nb_players=Menu_centralize.Count;
 			RectTransform _rt=panel_centralize_list.GetComponent<RectTransform>();
 			if(_nb_players>15){
-				panel_centralize_list.GetComponent<RectTransform> ().sizeDelta = new Vector2(_rt.sizeDelta.x, 30 * _nb_players);
+				_rt.sizeDelta = new Vector2(_rt.sizeDelta.x, 30 * _nb_players);
 			}
 			break;
 			
